@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Security;
 using System.Windows;
-using SVCCUtilities;
-using SVCCUtilitiesInterfaces;
 
 #region Assembly Attribute Configuration
 

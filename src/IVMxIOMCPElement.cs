@@ -26,6 +26,16 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
         /// Returns whether the write took place.
         /// </summary>
         bool WriteValueToOA();
+
+        /// <summary>
+        /// Inserts the element's job into the station's job list; returns whether that took place.
+        /// </summary>
+        bool WriteJobList();
+
+        /// <summary>
+        /// Whether changes are still queued for later writes.
+        /// </summary>
+        bool HasSavedValues();
     }
 
     /// <summary>

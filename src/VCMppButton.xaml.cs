@@ -1,4 +1,3 @@
-using SVCCUtilitiesInterfaces.Common;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;

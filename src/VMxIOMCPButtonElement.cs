@@ -111,6 +111,17 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
         /// <value>The adress.</value>
         public VMxIOMCPAddress Adress { get; private set; }
 
+        public string ElementName { get; set; }
+
+        public VMxIOMCPElementIdentityEnum Identity { get; set; }
+
+        public bool UpdatedFromOA { get; set; }
+
+        /// <summary>
+        /// The identity that AssignIdentity resolved; null before.
+        /// </summary>
+        public IVMxIOOAElementIdentity OAInputElementIdentity => this._oaElementIdentity;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="VMxIOMCPButtonElement"/> class.
         /// </summary>

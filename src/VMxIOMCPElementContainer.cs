@@ -85,10 +85,9 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
                 // again.
                 switch (_mcpCustomData.MCPType)
                 {
-                    case VMxIOMCPTypesEnum.MillingTurning:
-                    // None shares the MillingTurning tables, so a panel with no configured type
-                    // still gets a usable layout instead of null.
-                    case VMxIOMCPTypesEnum.None:
+                    case VMxIOMCPTypesEnum.Milling:
+                    // Turning shares the MillingTurning tables: both panel types use one layout.
+                    case VMxIOMCPTypesEnum.Turning:
                         {
                             return _mcpInputElementContainerMillingTurning;
                         }
@@ -122,9 +121,9 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
                 // LED tables returned for one panel type always belong to the same layout.
                 switch (_mcpCustomData.MCPType)
                 {
-                    case VMxIOMCPTypesEnum.MillingTurning:
-                    // None falls back to the MillingTurning LED table, matching the input getter.
-                    case VMxIOMCPTypesEnum.None:
+                    case VMxIOMCPTypesEnum.Milling:
+                    // Turning shares the MillingTurning LED table, matching the input getter.
+                    case VMxIOMCPTypesEnum.Turning:
                         {
                             return _mcpOutputElementContainerMillingTurning;
                         }

@@ -32,6 +32,18 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
         /// <value>The value.</value>
         public uint Value { get; set; }
 
+        public string ElementName { get; set; }
+
+        public VMxIOMCPElementIdentityEnum Identity { get; set; }
+
+        public bool UpdatedFromOA { get; set; }
+
+        /// <summary>
+        /// The identity that AssignIdentity resolved for the wire of the current position; null
+        /// before, or for a position out of range.
+        /// </summary>
+        public IVMxIOOAElementIdentity OAInputElementIdentity => Value < _oaElementIdentities.Length ? _oaElementIdentities[Value] : null;
+
         /// <summary>
         /// Gets the unique oa element identity ID of the key switch element. Returns zero on error. The ID will correspond to
         /// a specific single element within the OA station.

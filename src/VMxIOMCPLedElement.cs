@@ -90,6 +90,12 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
         /// <value>The adress.</value>
         public VMxIOMCPAddress Adress { get; private set; }
 
+        public string ElementName { get; set; }
+
+        public VMxIOMCPElementIdentityEnum Identity { get; set; }
+
+        public bool UpdatedFromOA { get; set; }
+
         /// <summary>
         /// Assigns the unique oa element identity. The OA station is needed for this.
         /// </summary>

@@ -28,6 +28,17 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 
         public VMxIOMCPRotarySwitchAddress Adress { get; private set; }
 
+        public string ElementName { get; set; }
+
+        public VMxIOMCPElementIdentityEnum Identity { get; set; }
+
+        public bool UpdatedFromOA { get; set; }
+
+        /// <summary>
+        /// The identity that AssignIdentity resolved; null before.
+        /// </summary>
+        public IVMxIOOAElementIdentity OAInputElementIdentity => _oaElementIdentity;
+
         public byte Value
         {
             get { return _value; }

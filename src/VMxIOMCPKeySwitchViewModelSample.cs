@@ -6,11 +6,11 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
     /// <summary>
     /// Sample view model for the key switch. Value holds the position, 0 to 3, and starts at 2.
     /// </summary>
-    public class VMxIOMCPKeySwitchViewModel : Observable
+    public class VMxIOMCPKeySwitchViewModelSample : Observable
     {
         private uint _value = 2;
 
-        public VMxIOMCPKeySwitchViewModel()
+        public VMxIOMCPKeySwitchViewModelSample()
         {
             Value = 2;
             KeySwitchTransitionTimeout = 100;
