@@ -5,7 +5,7 @@ using Siemens.VirtualPlatform.Middleware.Interfaces;
 
 namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 {
-    internal class VCMcpGrayCodeConverter : IVCMcpRotarySwitchValueConverter
+    internal class VCMcpGrayCodeConverter : IVCMcpRotarySwitchValueConverter, IVCMcpGrayCodeConverter
     {
         /// <summary>
         /// 5-bit reflected Gray code indexed by switch position 0–31. Neighbouring entries differ
@@ -76,6 +76,15 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
             }
             // The index is at most 31, so the byte cast loses nothing.
             return new VCResult<int>((byte)index, true);
+        }
+
+        /// <summary>
+        /// The position the switch displays for a Gray code; 0 for a code that matches none.
+        /// </summary>
+        int IVCMcpGrayCodeConverter.Convert(byte grayCode)
+        {
+            IVCResult<int> position = ConvertBack(grayCode);
+            return position.Succeeded ? position.Value : 0;
         }
     }
 }

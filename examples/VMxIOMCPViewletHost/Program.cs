@@ -1,0 +1,23 @@
+// The host's part and no more: the stand-in OA station, the viewlet component on it, a window
+// showing its view, and a timer calling its cycle on each data update.
+using System;
+using System.Windows;
+using System.Windows.Threading;
+using Siemens.VirtualCommisioning.Utilities;
+using Siemens.VirtualPlatform.Common.VMxIOMCPViewlet;
+
+internal static class Program
+{
+    [STAThread]
+    private static void Main()
+    {
+        var application = new Application();
+        var component = new VMxIOMCPViewletComponent(new VMxIOOAStation());
+
+        var timer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(100) };
+        timer.Tick += (sender, e) => component.ProcessDataCycle();
+        timer.Start();
+
+        application.Run(new Window { Title = "Machine control panel", Content = component.View, Width = 800, SizeToContent = SizeToContent.Height });
+    }
+}
