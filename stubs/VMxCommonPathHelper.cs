@@ -18,9 +18,12 @@ namespace Siemens.VirtualCommisioning.Utilities
             return Path.Combine(GetLocalUserDataDirPath(), "ncu");
         }
 
+        /// <summary>
+        /// Nothing in the viewlet reads this folder, so the user-data folder itself stands for it.
+        /// </summary>
         public static string GetSinumerikOneUserDirPath()
         {
-            return Path.Combine(GetLocalUserDataDirPath(), "SINUMERIK ONE");
+            return GetLocalUserDataDirPath();
         }
     }
 }
