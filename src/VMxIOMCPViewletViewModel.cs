@@ -72,6 +72,12 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
         /// </summary>
         public ICommand KeySwitchCommand { get; }
 
+        /// <summary>
+        /// An OP key was pressed or released: takes a VMxIOOPButtonEventArgs. The host sets it
+        /// before the view is first shown.
+        /// </summary>
+        public ICommand OpButtonCommand { get; set; }
+
         #endregion
 
         #region Loaded handlers

@@ -3,6 +3,7 @@
 using System;
 using System.Windows;
 using System.Windows.Threading;
+using CommunityToolkit.Mvvm.Input;
 using Siemens.VirtualCommisioning.Utilities;
 using Siemens.VirtualPlatform.Common.VMxIOMCPViewlet;
 
@@ -13,6 +14,10 @@ internal static class Program
     {
         var application = new Application();
         var component = new VMxIOMCPViewletComponent(new VMxIOOAStation());
+
+        // Stand-in for the operator panel software, which receives the OP keys' codes: it only
+        // writes each key code and its pressed state to the console.
+        component.ViewModel.OpButtonCommand = new RelayCommand<VMxIOOPButtonEventArgs>(args => Console.WriteLine($"OP key {args.Keycode} pressed: {args.Pressed}"));
 
         var timer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(100) };
         timer.Tick += (sender, e) => component.ProcessDataCycle();
