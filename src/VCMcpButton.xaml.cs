@@ -103,7 +103,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 
             isPressed = eventArgs.Pressed;
             _toggleValue = eventArgs.Pressed;
-            mcpButtonContent.Content = mcpButton.IsPressed ? _pressedContent : _unpressedContent;
+            mcpButtonContent.Content = isPressed ? _pressedContent : _unpressedContent;
         }
 
         public void OnStateChangedEvent(object sender, VMxIOMCPButtonStateEventArgs eventArgs)
