@@ -62,10 +62,13 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
         {
             if (!(sender is VCMcpKeySwitchControl)) return;
             var control = sender as VCMcpKeySwitchControl;
-            // A change from one command to another adds the handler again. A second event then
-            // executes the current command twice.
+            // The handler is removed before it is added, so a change from one command to another
+            // keeps a single subscription and each event executes the command once.
             if (e.NewValue != null)
+            {
+                control.ValueChanged -= ValueChangedHandler;
                 control.ValueChanged += ValueChangedHandler;
+            }
             else
                 control.ValueChanged -= ValueChangedHandler;
         }

@@ -74,10 +74,11 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
             if (control == null)
                 return;
 
-            // Each non-null assignment adds the handler again, so replacing one command with
-            // another leaves two subscriptions and the command runs twice per change.
+            // The handler is removed before it is added, so replacing one command with another
+            // keeps a single subscription and the command runs once per change.
             if (e.NewValue != null)
             {
+                control.ValueChanged -= ValueChangedHandler;
                 control.ValueChanged += ValueChangedHandler;
             }
             else
