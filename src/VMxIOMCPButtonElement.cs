@@ -62,11 +62,16 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 
             set
             {
-                // A change is queued only when the value actually differs and fewer than four
-                // entries are waiting. Once the queue is full, further toggles update _value but
-                // are not queued.
-                if ((this._value != value) && (_valueQueue.Count < _valueQueueMaxSize))
+                // A change is queued only when the value actually differs. Once four entries are
+                // waiting, the oldest is dropped, so the last queued entry is always the newest
+                // value and the OA ends in the final state.
+                if (this._value != value)
                 {
+                    if (_valueQueue.Count >= _valueQueueMaxSize)
+                    {
+                        this._valueQueue.Dequeue();
+                    }
+
                     this._valueQueue.Enqueue(value);
                 }
 
