@@ -31,7 +31,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
         /// <returns>data for current executable</returns>
         public static string GetLocalUserMCPViewletDataDirPath()
         {
-            // The subfolder is named after this assembly, so different hosts keep separate data.
+            // The subfolder is named after the host program, so different hosts keep separate data.
             return Path.Combine(GetLocalUserDataDirPath(), GetExecutableName());
         }
 
@@ -56,9 +56,9 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 
         private static string GetExecutableName()
         {
-            // This uses the assembly that holds this code, not the entry program, so the folder
-            // name stays the same whichever host loads it.
-            return Assembly.GetExecutingAssembly().GetName().Name;
+            // The entry program names the folder; a host without a managed entry assembly falls
+            // back to the assembly that holds this code.
+            return (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Name;
         }
         #endregion
     }
