@@ -271,8 +271,9 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 
         private double GetStepAngleSize()
         {
-            // An offset of 270 over 9 steps gives 30 degrees per step.
-            return this._offsetAngle / this._stepCount;
+            // An offset of 270 over 9 steps gives 30 degrees per step. Without steps there is no
+            // raster, so the step is 0 and Next, Prev and SetGrayCodeValue keep a finite angle.
+            return (0 == this._stepCount) ? 0 : this._offsetAngle / this._stepCount;
         }
     }
 }
