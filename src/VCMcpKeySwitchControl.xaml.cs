@@ -99,22 +99,22 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
                 // Up and Right step the position up, and Down and Left step it down. Each also
                 // takes keyboard focus, which the mouse wheel requires.
                 case Key.Up:
-                    Keyboard.Focus(this);
+                    Keyboard.Focus(keySwitchContent);
                     IncrementSwitchVal();
                     e.Handled = true;
                     break;
                 case Key.Down:
-                    Keyboard.Focus(this);
+                    Keyboard.Focus(keySwitchContent);
                     DecrementSwitchVal();
                     e.Handled = true;
                     break;
                 case Key.Left:
-                    Keyboard.Focus(this);
+                    Keyboard.Focus(keySwitchContent);
                     DecrementSwitchVal();
                     e.Handled = true;
                     break;
                 case Key.Right:
-                    Keyboard.Focus(this);
+                    Keyboard.Focus(keySwitchContent);
                     IncrementSwitchVal();
                     e.Handled = true;
                     break;

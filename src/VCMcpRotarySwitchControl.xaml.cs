@@ -308,10 +308,9 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
             {
                 case Key.Up:
                     {
-                        // Focus moves from the thumb to the whole control, so a second key press
-                        // no longer reaches this handler and wheel and drag stop until the canvas
-                        // is clicked again.
-                        Keyboard.Focus(this);
+                        // Focus stays on the thumb, so further keys, the wheel and dragging
+                        // keep working.
+                        Keyboard.Focus(ThumbCircleFocus);
                         _sliderCalculator.Next();
                         UpdateThumbPositionAndSetValue();
                         e.Handled = true;
@@ -319,7 +318,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
                     }
                 case Key.Down:
                     {
-                        Keyboard.Focus(this);
+                        Keyboard.Focus(ThumbCircleFocus);
                         _sliderCalculator.Prev();
                         UpdateThumbPositionAndSetValue();
                         e.Handled = true;
@@ -327,7 +326,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
                     }
                 case Key.Left:
                     {
-                        Keyboard.Focus(this);
+                        Keyboard.Focus(ThumbCircleFocus);
                         _sliderCalculator.Prev();
                         UpdateThumbPositionAndSetValue();
                         e.Handled = true;
@@ -335,7 +334,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
                     }
                 case Key.Right:
                     {
-                        Keyboard.Focus(this);
+                        Keyboard.Focus(ThumbCircleFocus);
                         _sliderCalculator.Next();
                         UpdateThumbPositionAndSetValue();
                         e.Handled = true;
@@ -350,7 +349,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
                 default:
                     {
                         // Every other key is swallowed while the thumb has focus.
-                        Keyboard.Focus(this);
+                        Keyboard.Focus(ThumbCircleFocus);
                         e.Handled = true;
                         break;
                     }
