@@ -26,7 +26,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 		{
 			if (_viewModel == null)
 			{
-				VCTracer.Trace(SLBTraceLevelProvider.Err("M:\\02_VMC-VcComponent_Build_20220203_084020389\\840evovc\\common\\components\\VMxIOMCPViewlet\\UI\\VMxIOMCPTurningUI.xaml.cs", 43), "Can't access view model!");
+				VCTracer.Trace(SLBTraceLevelProvider.Err(), "Can't access view model!");
 				// Returning here means the command properties are never read on a null view model.
 				return;
 			}
@@ -42,7 +42,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 		{
 			if (_viewModel == null)
 			{
-				VCTracer.Trace(SLBTraceLevelProvider.Err("M:\\02_VMC-VcComponent_Build_20220203_084020389\\840evovc\\common\\components\\VMxIOMCPViewlet\\UI\\VMxIOMCPTurningUI.xaml.cs", 57), "Can't access view model!");
+				VCTracer.Trace(SLBTraceLevelProvider.Err(), "Can't access view model!");
 				return;
 			}
 			// If CanExecute is false, the element is skipped without a trace.
@@ -56,7 +56,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 		{
 			if (_viewModel == null)
 			{
-				VCTracer.Trace(SLBTraceLevelProvider.Err("M:\\02_VMC-VcComponent_Build_20220203_084020389\\840evovc\\common\\components\\VMxIOMCPViewlet\\UI\\VMxIOMCPTurningUI.xaml.cs", 71), "Can't access view model!");
+				VCTracer.Trace(SLBTraceLevelProvider.Err(), "Can't access view model!");
 				return;
 			}
 			if (_viewModel.McpButtonControlLoadedCommand.CanExecute(sender))
@@ -69,7 +69,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 		{
 			if (_viewModel == null)
 			{
-				VCTracer.Trace(SLBTraceLevelProvider.Err("M:\\02_VMC-VcComponent_Build_20220203_084020389\\840evovc\\common\\components\\VMxIOMCPViewlet\\UI\\VMxIOMCPTurningUI.xaml.cs", 85), "Can't access view model!");
+				VCTracer.Trace(SLBTraceLevelProvider.Err(), "Can't access view model!");
 				return;
 			}
 			if (_viewModel.RotarySwitchControlLoadedCommand.CanExecute(sender))

@@ -34,7 +34,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 		{
 			if (_viewModel == null)
 			{
-				VCTracer.Trace(SLBTraceLevelProvider.Err("M:\\02_VMC-VcComponent_Build_20220203_084020389\\840evovc\\common\\components\\VMxIOMCPViewlet\\UI\\VMxIOMPP483UI.xaml.cs", 42), "Can't access view model!");
+				VCTracer.Trace(SLBTraceLevelProvider.Err(), "Can't access view model!");
 			}
 			else if (_viewModel.EmergencyButtonLoadedCommand.CanExecute(e.Source))
 			{
@@ -46,7 +46,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 		{
 			if (_viewModel == null)
 			{
-				VCTracer.Trace(SLBTraceLevelProvider.Err("M:\\02_VMC-VcComponent_Build_20220203_084020389\\840evovc\\common\\components\\VMxIOMCPViewlet\\UI\\VMxIOMPP483UI.xaml.cs", 56), "Can't access view model!");
+				VCTracer.Trace(SLBTraceLevelProvider.Err(), "Can't access view model!");
 			}
 			else if (_viewModel.LedLoadedCommand.CanExecute(sender))
 			{
@@ -59,7 +59,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 		{
 			if (_viewModel == null)
 			{
-				VCTracer.Trace(SLBTraceLevelProvider.Err("M:\\02_VMC-VcComponent_Build_20220203_084020389\\840evovc\\common\\components\\VMxIOMCPViewlet\\UI\\VMxIOMPP483UI.xaml.cs", 70), "Can't access view model!");
+				VCTracer.Trace(SLBTraceLevelProvider.Err(), "Can't access view model!");
 			}
 			else if (_viewModel.RotarySwitchControlLoadedCommand.CanExecute(sender))
 			{
@@ -71,7 +71,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 		{
 			if (_viewModel == null)
 			{
-				VCTracer.Trace(SLBTraceLevelProvider.Err("M:\\02_VMC-VcComponent_Build_20220203_084020389\\840evovc\\common\\components\\VMxIOMCPViewlet\\UI\\VMxIOMPP483UI.xaml.cs", 84), "Can't access loaded command!");
+				VCTracer.Trace(SLBTraceLevelProvider.Err(), "Can't access loaded command!");
 			}
 			else if (_viewModel.McpButtonControlLoadedCommand.CanExecute(sender))
 			{
@@ -86,7 +86,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 		{
 			if (_viewModel == null)
 			{
-				VCTracer.Trace(SLBTraceLevelProvider.Err("M:\\02_VMC-VcComponent_Build_20220203_084020389\\840evovc\\common\\components\\VMxIOMCPViewlet\\UI\\VMxIOMPP483UI.xaml.cs", 98), "Can't access view model!");
+				VCTracer.Trace(SLBTraceLevelProvider.Err(), "Can't access view model!");
 			}
 			else if (_viewModel.MppButtonControlLoadedCommand.CanExecute(sender))
 			{

@@ -3,26 +3,20 @@
 namespace Siemens.SAF.Libraries.Infrastructure.BTrace
 {
     /// <summary>
-    /// A trace level with the place in the source that asked for it, if any.
+    /// A trace level, written by its name.
     /// </summary>
     public class SLBTraceLevel
     {
-        public SLBTraceLevel(string name, string file, int line)
+        public SLBTraceLevel(string name)
         {
             Name = name;
-            File = file;
-            Line = line;
         }
 
         public string Name { get; }
 
-        public string File { get; }
-
-        public int Line { get; }
-
         public override string ToString()
         {
-            return File == null ? Name : string.Format("{0} ({1}:{2})", Name, File, Line);
+            return Name;
         }
     }
 
@@ -30,12 +24,7 @@ namespace Siemens.SAF.Libraries.Infrastructure.BTrace
     {
         public static SLBTraceLevel Err()
         {
-            return new SLBTraceLevel("Err", null, 0);
-        }
-
-        public static SLBTraceLevel Err(string file, int line)
-        {
-            return new SLBTraceLevel("Err", file, line);
+            return new SLBTraceLevel("Err");
         }
     }
 }
