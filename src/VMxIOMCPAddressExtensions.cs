@@ -14,7 +14,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 
             // Null gives an empty symbol. Byte 3, bit 1 gives "PLC.%I3.1", and invariant culture
             // keeps the digits independent of the UI culture.
-            return string.Format(CultureInfo.InvariantCulture, "PLC.%I{0}.{1}", adressToConvert.AddressByte, adressToConvert.AddressBit);
+            return string.Format(CultureInfo.InvariantCulture, VMxIOMCPDefinitions.VMxIOMCPOAInputPattern, adressToConvert.AddressByte, adressToConvert.AddressBit);
         }
 
         public static string ToOAOutputSymbol(this VMxIOMCPAddress adressToConvert)
@@ -25,7 +25,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
             }
 
             // Same layout as the input symbol, with %Q, e.g. "PLC.%Q3.1".
-            return string.Format(CultureInfo.InvariantCulture, "PLC.%Q{0}.{1}", adressToConvert.AddressByte, adressToConvert.AddressBit);
+            return string.Format(CultureInfo.InvariantCulture, VMxIOMCPDefinitions.VMxIOMCPOAOutputPattern, adressToConvert.AddressByte, adressToConvert.AddressBit);
         }
     }
 }

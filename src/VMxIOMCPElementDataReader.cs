@@ -48,7 +48,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 
             // Reads against the "VMxMCPData.xsd" schema; any failure to read leaves _mcpElemData
             // unchanged and returns false.
-            VCXmlFileDataSerializer<siemensSinumerikOneType> serializer = new VCXmlFileDataSerializer<siemensSinumerikOneType>(VMxIOMCPPathHelper.GetLocalUserMCPViewletDataFilePath(), "VMxMCPData.xsd", this.GetType());
+            VCXmlFileDataSerializer<siemensSinumerikOneType> serializer = new VCXmlFileDataSerializer<siemensSinumerikOneType>(VMxIOMCPPathHelper.GetLocalUserMCPViewletDataFilePath(), VMxIOMCPDefinitions.McpXSDFileName, this.GetType());
             if (serializer.ReadData() == false)
             {
                 VCTracer.Trace(SLBTraceLevelProvider.Err(), "can't read mcp element datat xml");

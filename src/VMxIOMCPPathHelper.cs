@@ -22,7 +22,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
         public static string GetLocalUserMCPViewletDataFilePath()
         {
             // The file name is fixed, so each executable keeps exactly one saved panel setup.
-            return Path.Combine(GetLocalUserMCPViewletDataDirPath(), "VMxMCPData.xml");
+            return Path.Combine(GetLocalUserMCPViewletDataDirPath(), VMxIOMCPDefinitions.McpXMLDataFileName);
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 
             // The symbol names the whole input byte with no bit, so byte 12 gives "PLC.%IB12".
             // Null gives an empty string.
-            return string.Format(CultureInfo.InvariantCulture, "PLC.%IB{0}", addressToConvert.AddressByte);
+            return string.Format(CultureInfo.InvariantCulture, VMxIOMCPDefinitions.VMxIOMCPOAByteInputPattern, addressToConvert.AddressByte);
         }
     }
 }

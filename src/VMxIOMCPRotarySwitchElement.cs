@@ -54,7 +54,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
             _oaStation = oaStation;
             Adress = adress;
             // The switch starts at position 1 rather than 0.
-            Value = 1;
+            Value = VMxIOMCPDefinitions.VMxIOMCPOverrideDefaultValue;
         }
 
         /// <summary>
