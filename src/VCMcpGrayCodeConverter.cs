@@ -74,8 +74,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
                 VCTracer.Trace(SLBTraceLevelProvider.Err(), "Code %d can't be match to any position!", grayCode);
                 return new VCResult<int>();
             }
-            // The index is at most 31, so the byte cast loses nothing.
-            return new VCResult<int>((byte)index, true);
+            return new VCResult<int>(index, true);
         }
 
         /// <summary>

@@ -197,9 +197,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
         /// </summary>
         private void OnStateChangedEvent(object sender, VMxIOMCPButtonStateEventArgs eventArgs)
         {
-            bool bPressed = false;
-
-            bPressed = eventArgs.Pressed;
+            bool bPressed = eventArgs.Pressed;
 
             this.IsButtonPressed = bPressed;
 

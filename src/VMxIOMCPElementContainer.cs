@@ -48,12 +48,10 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
             // _oaStation and passes it to every element it creates.
             _oaStation = oaStation;
 
-            bool mcpMillingTurningInitOk;
             // Calling Init again builds new dictionaries and replaces the old ones. Callers that
             // kept a reference to an earlier table keep the old element objects.
-            mcpMillingTurningInitOk = CreateMCPMillingTurning_mcpElementContainer();
-            bool mcpMPP483InitOk;
-            mcpMPP483InitOk = CreateMCPMPP483_mcpElementContainer();
+            bool mcpMillingTurningInitOk = CreateMCPMillingTurning_mcpElementContainer();
+            bool mcpMPP483InitOk = CreateMCPMPP483_mcpElementContainer();
             // The non-short-circuit & is deliberate: the MPP483 tables are still built when the
             // MillingTurning tables fail, so both panel types get the same chance to initialize.
             // The result is true only if all four tables were created.
@@ -151,10 +149,8 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
         /// <returns>init ok?</returns>
         public bool CreateMCPMillingTurning_mcpElementContainer()
         {
-            bool firstInit;
-            firstInit = CreateMCPMillingTurning_mcpInputElementContainer();
-            bool secondInit;
-            secondInit = CreateMCPMillingTurning_mcpOutputElementContainer();
+            bool firstInit = CreateMCPMillingTurning_mcpInputElementContainer();
+            bool secondInit = CreateMCPMillingTurning_mcpOutputElementContainer();
             // The single & makes the output table get built even when the input table returns
             // false. Switching to && would leave the LED table unbuilt after an input failure.
             return firstInit & secondInit;
@@ -348,10 +344,8 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
         /// <returns>init ok?</returns>
         public bool CreateMCPMPP483_mcpElementContainer()
         {
-            bool firstInit;
-            firstInit = CreateMCPMPP483_mcpInputElementContainer();
-            bool secondInit;
-            secondInit = CreateMCPMPP483_mcpOutputElementContainer();
+            bool firstInit = CreateMCPMPP483_mcpInputElementContainer();
+            bool secondInit = CreateMCPMPP483_mcpOutputElementContainer();
             // As with the MillingTurning pair, & evaluates both builders, so a failed input table
             // does not stop the LED table from being created.
             return firstInit & secondInit;

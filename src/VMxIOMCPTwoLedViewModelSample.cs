@@ -98,9 +98,9 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
                     break;
 
                 case "Green":
-                    // The inner assignment turns lamp two on and yields true, so lamp one is set
-                    // to false.
-                    _ledOne.State = !(_ledTwo.State = true);
+                    // Lamp two on, lamp one off.
+                    _ledTwo.State = true;
+                    _ledOne.State = false;
                     break;
 
                 // Any other name, including null, turns both lamps off.

@@ -83,7 +83,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
             {
                 if (_view == null)
                 {
-                    _view = _buttonsCustomContent.MCPType == VMxIOMCPTypesEnum.MPP483 ? (UserControl)new VMxIOMPP483UI(ViewModel) : new VMxIOMCPTurningUI(ViewModel);
+                    _view = _buttonsCustomContent.MCPType == VMxIOMCPTypesEnum.MPP483 ? new VMxIOMPP483UI(ViewModel) : new VMxIOMCPTurningUI(ViewModel);
                 }
 
                 return _view;

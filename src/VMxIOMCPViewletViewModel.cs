@@ -93,7 +93,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
             button.Command = ButtonCommand;
 
             if (_buttonCustomContent.HasButtonOtherContent(button.Identity)
-                && !((IVCMcpButtonChangeContent)button).ChangeButtonContent(_buttonCustomContent.GetButtonContentData(button.Identity)))
+                && !button.ChangeButtonContent(_buttonCustomContent.GetButtonContentData(button.Identity)))
             {
                 VCTracer.Text(SLBTraceLevelProvider.Err(), "Can't show custom content of {0}!", button.Identity);
             }
