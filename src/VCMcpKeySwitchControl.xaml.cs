@@ -87,9 +87,9 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
             if (!(control.GetValue(ValueChangedProperty) is ICommand command)) return;
 
             // Carries this control's Identity and the position after the change.
-            var viewlet = new VMxIOMCPKeySwitchControlEventArgs(control.Identity, control.KeySwitchValue);
+            var eventArgs = new VMxIOMCPKeySwitchControlEventArgs(control.Identity, control.KeySwitchValue);
 
-            command.Execute(viewlet);
+            command.Execute(eventArgs);
         }
 
         private void OnPreviewKeyDown(object sender, KeyEventArgs e)
@@ -129,36 +129,34 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
             // position 0. Top gives 2, left gives 1 and right gives 3.
             var mousePosition = Mouse.GetPosition(keySwitchContent);
 
-            // The local names are swapped, but each one is used consistently with the dimension it
-            // actually holds.
-            var height = keySwitchContent.ActualWidth;
-            var width = keySwitchContent.ActualHeight;
+            var width = keySwitchContent.ActualWidth;
+            var height = keySwitchContent.ActualHeight;
 
 
-            if (mousePosition.X < height / 2 + height / 4 && mousePosition.X > height / 2 - height / 4
-                                                               && mousePosition.Y > width - width / 4)
+            if (mousePosition.X < width / 2 + width / 4 && mousePosition.X > width / 2 - width / 4
+                                                               && mousePosition.Y > height - height / 4)
             {
                 // A click raises the event even when the position is already this value.
                 _viewModel.Value = 0;
                 RaiseEvent(new RoutedEventArgs(ValueChangedEvent));
             }
 
-            if (mousePosition.X < height / 2 + height / 4 && mousePosition.X > height / 2 - height / 4
-                                                          && mousePosition.Y < 0 + width / 4)
+            if (mousePosition.X < width / 2 + width / 4 && mousePosition.X > width / 2 - width / 4
+                                                          && mousePosition.Y < 0 + height / 4)
             {
                 _viewModel.Value = 2;
                 RaiseEvent(new RoutedEventArgs(ValueChangedEvent));
             }
 
-            if (mousePosition.Y < width / 2 + width / 4 && mousePosition.Y > width / 2 - width / 4
-                                                        && mousePosition.X < 0 + height / 4)
+            if (mousePosition.Y < height / 2 + height / 4 && mousePosition.Y > height / 2 - height / 4
+                                                        && mousePosition.X < 0 + width / 4)
             {
                 _viewModel.Value = 1;
                 RaiseEvent(new RoutedEventArgs(ValueChangedEvent));
             }
 
-            if (mousePosition.Y < width / 2 + width / 4 && mousePosition.Y > width / 2 - width / 4
-                                                        && mousePosition.X > height - height / 4)
+            if (mousePosition.Y < height / 2 + height / 4 && mousePosition.Y > height / 2 - height / 4
+                                                        && mousePosition.X > width - width / 4)
             {
                 _viewModel.Value = 3;
                 RaiseEvent(new RoutedEventArgs(ValueChangedEvent));

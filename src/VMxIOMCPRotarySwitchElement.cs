@@ -69,11 +69,11 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
                 return false;
             }
 
-            string strSymble = Adress.ToOAInputSymbol();
-            IVCResult<IVMxIOOAElementIdentity> result = _oaStation.ReadIdentity(strSymble);
+            string symbolAddress = Adress.ToOAInputSymbol();
+            IVCResult<IVMxIOOAElementIdentity> result = _oaStation.ReadIdentity(symbolAddress);
             if (!result.Succeeded)
             {
-                VCTracer.Text(SLBTraceLevelProvider.Err(), "Can't read identity for {0}!", strSymble);
+                VCTracer.Text(SLBTraceLevelProvider.Err(), "Can't read identity for {0}!", symbolAddress);
                 return false;
             }
 
@@ -122,14 +122,14 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
             //extract current address bits
             BitArray masks = new BitArray(new byte[]{Adress.AddressMask});
             //extract current address value
-            BitArray things = new BitArray(new byte[]{result.Value});
+            BitArray byteBits = new BitArray(new byte[]{result.Value});
 
             // Counts the mask bits consumed so far, so the low bits of Value fill the mask bits
             // from the lowest upward.
             byte count = 0;
             BitArray others = new BitArray(masks);
             // Clears every masked bit of the current byte before the new position bits are set.
-            things.And(others.Not());
+            byteBits.And(others.Not());
             // Example: mask 0x38 and Value 5 (binary 101) set byte bits 3 and 5 and clear bit 4.
             // Value bits beyond the number of mask bits are ignored.
             for (byte i = 0; i < 8; i++)
@@ -138,13 +138,13 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
                 {
                     if (valueBits[count])
                     {
-                        things[i] = true;
+                        byteBits[i] = true;
                     }
                     ++count;
                 }
             }
 
-            if (!_oaStation.SetValue<byte>(_oaElementIdentity, things.ToByte()))
+            if (!_oaStation.SetValue<byte>(_oaElementIdentity, byteBits.ToByte()))
             {
                 VCTracer.Trace(SLBTraceLevelProvider.Err(), "Failed to write byte value!");
                 return false;

@@ -31,7 +31,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 
             // Places the needles for the default direction, which is not Right. Without this call
             // both lamps would keep the NeedleLeft default from their own constructor.
-            UpdateText();
+            UpdateNeedleDirections();
         }
 
         #region Properties
@@ -63,7 +63,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
                 {
                     _direction = value;
                     OnPropertyChanged();
-                    UpdateText();
+                    UpdateNeedleDirections();
                 }
             }
         }
@@ -72,7 +72,7 @@ namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 
         #region Methods
 
-        private void UpdateText()
+        private void UpdateNeedleDirections()
         {
             // The needles always point opposite ways. Right gives Left/Right and anything else
             // gives Right/Left.
