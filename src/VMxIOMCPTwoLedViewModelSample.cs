@@ -4,12 +4,12 @@ using SVCC.Utilities;
 
 namespace Siemens.VirtualPlatform.Common.VMxIOMCPViewlet
 {
+    /// <summary>
+    /// Sample driving two lamps. One direction setting places the needles of both lamps, and
+    /// one colour name sets both lamps' on/off states.
+    /// </summary>
     public partial class VMxIOMCPTwoLedViewModelSample : Observable
     {
-        /// <summary>
-        /// Sample driving two lamps. One direction setting places the needles of both lamps, and
-        /// one colour name sets both lamps' on/off states.
-        /// </summary>
         private VMxIOMCPLedPositionEnum _direction;
         private readonly VMxIOMCPLedViewModelSample _ledOne;
         private readonly VMxIOMCPLedViewModelSample _ledTwo;
